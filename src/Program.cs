@@ -40,7 +40,7 @@ class Program {
                 Microsoft.SmallBasic.Library.TextWindow.WriteLine("d-FEEDBACK");
                 Microsoft.SmallBasic.Library.TextWindow.Write("Lütfen Birini Seçiniz:");
                 Microsoft.SmallBasic.Library.Primitive istek = Microsoft.SmallBasic.Library.TextWindow.Read();
-                if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Microsoft.SmallBasic.Library.Primitive.op_Or(istek == "a", "USB Kişiselleştirme"))) {
+                if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Microsoft.SmallBasic.Library.Primitive.op_Or(istek == "a", istek == "USB Kişiselleştirme"))) {
                 }
                 break;
             }
