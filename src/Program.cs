@@ -2,7 +2,7 @@ class Program {
     static void Main() {
         Microsoft.SmallBasic.Library.Internal.SmallBasicApplication.BeginProgram();
         Microsoft.SmallBasic.Library.TextWindow.Title = "JalreBex.Co Company V1.0 Beta";
-        Microsoft.SmallBasic.Library.Primitive a = 0;
+        Microsoft.SmallBasic.Library.Primitive wrongKeys = 0;
         Microsoft.SmallBasic.Library.Primitive time = Microsoft.SmallBasic.Library.Clock.Time;
         Microsoft.SmallBasic.Library.Primitive day = Microsoft.SmallBasic.Library.Clock.Day;
         Microsoft.SmallBasic.Library.Primitive month = Microsoft.SmallBasic.Library.Clock.Month;
@@ -12,7 +12,7 @@ class Program {
         Microsoft.SmallBasic.Library.TextWindow.WriteLine("");
         Microsoft.SmallBasic.Library.TextWindow.WriteLine(time + "/" + day + "." + month + "." + year);
         while (true) {
-            if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(a == 5)) {
+            if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(wrongKeys == 5)) {
                 Microsoft.SmallBasic.Library.TextWindow.WriteLine("--------------------------------------");
                 Microsoft.SmallBasic.Library.TextWindow.WriteLine("MAALESEF 5 DEFA HATALI GİRDİNİZ!PROGRAM SONLANDIRILIYOR...");
                 Microsoft.SmallBasic.Library.Program.Delay(5000);
@@ -46,7 +46,7 @@ class Program {
             }
             Microsoft.SmallBasic.Library.TextWindow.ForegroundColor = "RED";
             Microsoft.SmallBasic.Library.TextWindow.WriteLine("ANAHTAR HATALI,LÜTFEN TEKRAR DENEYİN!");
-            a += 1;
+            wrongKeys += 1;
         }
         Microsoft.SmallBasic.Library.TextWindow.PauseIfVisible();
         Microsoft.SmallBasic.Library.Internal.SmallBasicApplication.EndProgram();
